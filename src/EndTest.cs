@@ -46,7 +46,7 @@ public class EndTest : MonoBehaviour
     public void StartTest()
     {
         AttitudePanel.SetActive(true);
-        StartPanel.SetActive(true);
+        StartPanel.SetActive(false);
     }
 
     /*AttitudePanel methods*/
