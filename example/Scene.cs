@@ -88,16 +88,17 @@ public class Scene
             AddButton($"click submit{p}", panels[p], submits[p - 1]);
             foreach (int q in Enumerable.Range(0, questions[p - 1]))
             {
-                var row = Enumerable.Range(0, 3).Select(a => AddButton($"answer {p} {q} {a}", panels[p], null)).ToArray();
+                var row = new Button[3];
+                foreach (int a in Enumerable.Range(0, 3))
+                    row[a] = AddButton($"answer {p} {q} {a}", panels[p], () => row[a].gameObject.SendMessage(a == q % 3 ? "CorrectClick" : "WrongClick", q));
                 foreach (int a in Enumerable.Range(0, 3))
                 {
-                    bool correct = a == q % 3; // the example's choice of right answer
-                    dynamic script = row[a].gameObject.AddComponent(typeof(EndTest).Assembly.GetType((correct ? "PlusButton" : "MinusButton") + p));
+                    // Answer Q % 3 is the right one: the example's choice.
+                    dynamic script = row[a].gameObject.AddComponent(typeof(EndTest).Assembly.GetType((a == q % 3 ? "PlusButton" : "MinusButton") + p));
                     script.endTest = endTest;
                     script.correctOne = row[a];
                     script.falseOne = row[(a + 1) % 3];
                     script.falseTwo = row[(a + 2) % 3];
-                    clicks[$"answer {p} {q} {a}"] = (row[a].gameObject, () => row[a].gameObject.SendMessage(correct ? "CorrectClick" : "WrongClick", q));
                 }
             }
         }
